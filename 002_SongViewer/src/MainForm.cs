@@ -1886,8 +1886,6 @@ namespace SongViewer
             // selectSong
             // 
             selectSong.Filter = "Playlist|*.plist|Word|*.docx|PDF|*.pdf|Text|*.txt|Any|*.docx; *.pdf; *.txt";
-            selectSong.SelectReadOnly = false;
-            selectSong.ShowPinnedPlaces = false;
             selectSong.Title = "Open a Song";
             // 
             // fontSong

@@ -577,7 +577,7 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
 
                     process.Start();
 
-                    await process.WaitForExitAsync();
+                    await Task.Run(process.WaitForExit);
 
                     Log(
                         $"Dependency installer exit code: " +
@@ -713,9 +713,9 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
                                     totalBytes)
                                 : 100;
 
-                        percent = Math.Clamp(
+                        percent = Math.Min(Math.Max(
                             percent,
-                            0,
+                            0),
                             100);
 
                         try
@@ -749,9 +749,9 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
                             totalBytes)
                         : 100;
 
-                overall = Math.Clamp(
+                overall = Math.Min(Math.Max(
                     overall,
-                    0,
+                    0),
                     100);
 
                 progressBar.Value =

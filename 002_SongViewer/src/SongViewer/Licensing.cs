@@ -384,7 +384,7 @@ namespace SongViewer
         byte[] hash = hmac.ComputeHash(
             Encoding.UTF8.GetBytes(plainKey));
 
-        string hex = Convert.ToHexString(hash)[..20];
+        string hex = BitConverter.ToString(hash).Replace("-", "")[..20];
 
         return string.Join("-",
             Enumerable.Range(0, 4)

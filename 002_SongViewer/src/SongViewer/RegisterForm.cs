@@ -118,7 +118,7 @@ namespace SongViewer
 
             LogThis.Debug( $"FORM AFTER SIZING: {GetType().Name}, " +
                 $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-                $"DPI={DeviceDpi}, Scale={DeviceDpi / 96.0:F2}" );
+                $"DPI={CurrentAutoScaleDimensions.Width}, Scale={CurrentAutoScaleDimensions.Width / 96.0:F2}" );
 
 
         }
@@ -161,7 +161,7 @@ namespace SongViewer
 
             LogThis.Debug( $"FORM: {GetType().Name}, " +
                 $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-                $"DPI={DeviceDpi}, Scale={DeviceDpi / 96.0:F2}" );
+                $"DPI={CurrentAutoScaleDimensions.Width}, Scale={CurrentAutoScaleDimensions.Width / 96.0:F2}" );
 
             if (Utilities.IsInternetAvailable())
             {

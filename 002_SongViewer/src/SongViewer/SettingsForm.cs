@@ -32,7 +32,7 @@ namespace SongViewer
             ChildFormSizing.SizeChildForm(this, ChildFormSizing.ChildFormType.SettingsForm);
             LogThis.Debug($"FORM AFTER SIZING: {GetType().Name}, " +
                           $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-                          $"DPI={DeviceDpi}, Scale={(DeviceDpi / 96.0):F2}");
+                          $"DPI={CurrentAutoScaleDimensions.Width}, Scale={(CurrentAutoScaleDimensions.Width / 96.0):F2}");
         }
 
         private void SettingsForm_Load(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace SongViewer
             Load_Settings();
             LogThis.Debug($"FORM: {GetType().Name}, " +
                           $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-                          $"DPI={DeviceDpi}, Scale={(DeviceDpi / 96.0):F2}");
+                          $"DPI={CurrentAutoScaleDimensions.Width}, Scale={(CurrentAutoScaleDimensions.Width / 96.0):F2}");
             Display_Msg("Ready");
         }
 
@@ -157,11 +157,10 @@ namespace SongViewer
         {
             Display_Msg("");
             using var folderBrowser = new FolderBrowserDialog();
-            folderBrowser.UseDescriptionForTitle = true;
             folderBrowser.Description = "Select the Source folder";
 
             if (tbTabsFolder.Text != "")
-                folderBrowser.InitialDirectory = Path.GetDirectoryName(tbTabsFolder.Text);
+                folderBrowser.SelectedPath = Path.GetDirectoryName(tbTabsFolder.Text);
 
             if (folderBrowser.ShowDialog(this) == DialogResult.OK)
             {
@@ -174,11 +173,10 @@ namespace SongViewer
         {
             Display_Msg("");
             using var folderBrowser = new FolderBrowserDialog();
-            folderBrowser.UseDescriptionForTitle = true;
             folderBrowser.Description = "Select the Source folder";
 
             if (tbSheetMusicFolder.Text != "")
-                folderBrowser.InitialDirectory = Path.GetDirectoryName(tbSheetMusicFolder.Text);
+                folderBrowser.SelectedPath = Path.GetDirectoryName(tbSheetMusicFolder.Text);
 
             if (folderBrowser.ShowDialog(this) == DialogResult.OK)
             {

@@ -32,9 +32,7 @@ using Array = System.Array;
 using Level = log4net.Core.Level;
 using System.Xml.Linq;
 using System.IO.Compression;
-using System.Reflection.Metadata.Ecma335;
 using System.Text.Json;
-using SongViewer.Resources;
 using System.Management;
 using System.Net.Mail;
 using System.Linq;
@@ -394,7 +392,7 @@ namespace SongViewer
                     }
 
                     txtData = txtData.Replace("\r", "\n");
-                    listS = txtData.Split("\n").ToList();
+                    listS = txtData.Split('\n').ToList();
                 }
             }
             catch (Exception ex)
@@ -478,7 +476,7 @@ namespace SongViewer
 
         #region Send Mail
 
-        private static string Get_EmailSetting(string key)
+        internal static string Get_EmailSetting(string key)
         {
             using Stream s = Assembly.GetExecutingAssembly()
                                      .GetManifestResourceStream("SongViewer.App.config")

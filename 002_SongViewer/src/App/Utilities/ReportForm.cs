@@ -29,7 +29,7 @@ namespace SongViewer
             ChildFormSizing.SizeChildForm(this, ChildFormSizing.ChildFormType.ReportIssue);
             LogThis.Debug($"FORM AFTER SIZING: {GetType().Name}, " +
                 $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-                $"DPI={DeviceDpi}, Scale={DeviceDpi / 96.0:F2}");
+                $"DPI={CurrentAutoScaleDimensions.Width}, Scale={CurrentAutoScaleDimensions.Width / 96.0:F2}");
         }
 
 
@@ -46,7 +46,7 @@ namespace SongViewer
             tbDescription.Focus();
             LogThis.Debug($"FORM: {GetType().Name}, " +
     $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
-    $"DPI={DeviceDpi}, Scale={DeviceDpi / 96.0:F2}");
+    $"DPI={CurrentAutoScaleDimensions.Width}, Scale={CurrentAutoScaleDimensions.Width / 96.0:F2}");
         }
 
         private void Get_ProductVersion()

@@ -360,7 +360,7 @@ namespace SongViewer
                             playListName = sr.ReadLine();
                             indexRow = dgvSongs.Rows.Add(playListName);
 
-                            if (!Path.Exists(playListName))
+                            if (!File.Exists(playListName) && !Directory.Exists(playListName))
                             {
                                 // Song file does not exist.  Mark row red.
                                 fileMissing = true;

@@ -1,0 +1,7 @@
+namespace SongViewer
+{
+    public enum DWMWINDOWATTRIBUTE
+    {
+        DWMWA_CAPTION_COLOR = 35
+    }
+}
