@@ -290,7 +290,7 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
             .Replace("-Update", "");
 
         string updaterFile =
-            $@"https://deploy.vendor.example/{appBase}/updater.json";
+            $@"{GetAppSetting("DeployBaseUrl")}/{appBase}/updater.json";
 
         Log("Downloading " + updaterFile);
 
@@ -316,7 +316,7 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
             .Replace("-Update", "");
 
         string versionFile =
-            $@"https://deploy.vendor.example/{appBase}/version.json";
+            $@"{GetAppSetting("DeployBaseUrl")}/{appBase}/version.json";
 
         Log("Downloading " + versionFile);
 

@@ -17,7 +17,7 @@ namespace SongViewer
         {
             var appPath = System.Windows.Forms.Application.ExecutablePath;
             var projectName = Path.GetFileNameWithoutExtension(appPath);
-            var URL = $"https://deploy.example/{projectName}/version.json";
+            var URL = $"{Utilities.Get_EmailSetting("DeployBaseUrl")}/{projectName}/version.json";
             LogThis.Debug($"Version URL: {URL}");
 
             string currentVersion = FileVersionInfo.GetVersionInfo(appPath).FileVersion;
