@@ -1,0 +1,107 @@
+using System.Reflection;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Helpers shared by the tests: the programs' build outputs, processes under Mono, and private members.
+internal static class Support
+{
+    public static readonly string RepoRoot = FindRepoRoot();
+    public static readonly string SongViewerExe = Path.Combine(RepoRoot, "002_SongViewer/src/bin/Debug/net48/SongViewer.exe");
+    public static readonly string UpdaterExe = Path.Combine(RepoRoot, "001_Updater/src/Updater/bin/Debug/net48/NORROVOUpdater.exe");
+
+    private static string FindRepoRoot()
+    {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "001_Updater")))
+        {
+            dir = Path.GetDirectoryName(dir);
+        }
+        return dir;
+    }
+
+    public static string NewFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "sv-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // Starts a program under Mono with its own data folder (XDG_DATA_HOME: LocalApplicationData).
+    public static Process Start(string exe, string args, string dataHome)
+    {
+        var info = new ProcessStartInfo("mono", $"\"{exe}\" {args}") { UseShellExecute = false };
+        info.EnvironmentVariables["XDG_DATA_HOME"] = dataHome;
+        info.EnvironmentVariables["MONO_IOMAP"] = "all";
+        return Process.Start(info);
+    }
+
+    // Waits for a task while WinForms messages are pumped, as the program's own awaits need.
+    public static T Await<T>(Task<T> task)
+    {
+        Assert.True(WaitFor(() => task.IsCompleted, 60));
+        return task.Result;
+    }
+
+    public static bool WaitFor(Func<bool> condition, int seconds)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (watch.Elapsed.TotalSeconds > seconds)
+            {
+                return false;
+            }
+            Application.DoEvents();
+            Thread.Sleep(200);
+        }
+        return true;
+    }
+
+    // A small program: no arguments, it marks itself started; "SELFUPDATE ...", it records its arguments;
+    // a number, it exits with that code.
+    public static void WriteTinyExe(string path)
+    {
+        string source = Path.ChangeExtension(path, ".cs");
+        File.WriteAllText(source, @"using System.IO;
+[assembly: System.Reflection.AssemblyFileVersion(""2.1.0.0"")]
+class Tiny
+{
+    static int Main(string[] a)
+    {
+        string dir = System.AppDomain.CurrentDomain.BaseDirectory;
+        if (a.Length == 0) { File.WriteAllText(Path.Combine(dir, ""started.txt""), ""started""); return 0; }
+        if (a[0] == ""SELFUPDATE"") { File.WriteAllText(Path.Combine(dir, ""updater-args.txt""), string.Join(""|"", a)); return 0; }
+        return int.Parse(a[0]);
+    }
+}");
+        using Process mcs = Process.Start(new ProcessStartInfo("mcs", $"-out:\"{path}\" \"{source}\"") { UseShellExecute = false });
+        mcs.WaitForExit();
+        File.Delete(source);
+    }
+
+    public static void PressEnter()
+    {
+        using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false });
+        xdotool.WaitForExit();
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        Type type = target as Type ?? target.GetType();
+        MethodInfo info = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            .First(m => m.Name == method && m.GetParameters().Length == args.Length);
+        try
+        {
+            return info.Invoke(target is Type ? null : target, args);
+        }
+        catch (TargetInvocationException ex)
+        {
+            throw ex.InnerException;
+        }
+    }
+
+    public static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+}
