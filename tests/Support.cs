@@ -79,6 +79,60 @@ class Tiny
         File.Delete(source);
     }
 
+    // A small PDF: each page shows "Page N" (catalog, pages node, page objects with a MediaBox, a trailer).
+    public static void WritePdf(string path, int pages)
+    {
+        var objects = new List<string>
+        {
+            "<< /Type /Catalog /Pages 2 0 R >>",
+            "<< /Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(0, pages).Select(i => $"{4 + 2 * i} 0 R")) + $"] /Count {pages} >>",
+            "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
+        };
+        for (int i = 0; i < pages; i++)
+        {
+            string content = $"BT /F1 96 Tf 120 500 Td (Page {i + 1}) Tj ET";
+            objects.Add($"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 3 0 R >> >> /Contents {5 + 2 * i} 0 R >>");
+            objects.Add($"<< /Length {content.Length} >>\nstream\n{content}\nendstream");
+        }
+        var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
+        var offsets = new List<int>();
+        for (int i = 0; i < objects.Count; i++)
+        {
+            offsets.Add(pdf.Length);
+            pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+        }
+        int xref = pdf.Length;
+        pdf.Append($"xref\n0 {objects.Count + 1}\n0000000000 65535 f \n");
+        offsets.ForEach(offset => pdf.Append($"{offset:D10} 00000 n \n"));
+        pdf.Append($"trailer\n<< /Size {objects.Count + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+        File.WriteAllText(path, pdf.ToString());
+    }
+
+    public static void WriteDocx(string path, IEnumerable<string> lines)
+    {
+        using var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document);
+        var body = new DocumentFormat.OpenXml.Wordprocessing.Body();
+        foreach (string line in lines)
+        {
+            body.Append(new DocumentFormat.OpenXml.Wordprocessing.Paragraph(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text(line))));
+        }
+        doc.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(body);
+    }
+
+    // Answers the next file dialog: types the path where the dialog's file name box has the focus, then Enter.
+    public static void AnswerFileDialog(string path)
+    {
+        var answer = new System.Windows.Forms.Timer { Interval = 1500 };
+        answer.Tick += (s, e) =>
+        {
+            answer.Stop();
+            using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", $"type --delay 5 \"{path}\"") { UseShellExecute = false });
+            xdotool.WaitForExit();
+            PressEnter();
+        };
+        answer.Start();
+    }
+
     public static void PressEnter()
     {
         using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false });

@@ -1527,10 +1527,10 @@ namespace SongViewer
                 rtbRight.Text = "";
                 lblSongPath.Text = "";
                 lblSongProgress.Text = "";
-                Load_Playlist(dialog.FileName);
-                Load_SongData();
                 Utilities.currentPage = 0;
                 Utilities.currentSong = 0;
+                Load_Playlist(dialog.FileName);
+                Load_SongData();
                 if (!isPdfMode)
                 {
                     Load_TwoPages(Utilities.currentSong, Utilities.currentPage);

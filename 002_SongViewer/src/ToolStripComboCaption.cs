@@ -18,10 +18,21 @@ namespace SongViewer
             ddlList.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
         }
 
+        // Room for the caption and the whole list box, as the tool bar's host asks.
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(lblCaption.PreferredWidth + lblCaption.Margin.Horizontal + ddlList.Width + ddlList.Margin.Horizontal,
+                            ddlList.Height + ddlList.Margin.Vertical + Padding.Vertical);
+        }
+
         public string Caption
         {
             get => lblCaption.Text;
-            set => lblCaption.Text = value;
+            set
+            {
+                lblCaption.Text = value;
+                Size = GetPreferredSize(Size.Empty);
+            }
         }
 
         public ComboBox.ObjectCollection Items => ddlList.Items;
