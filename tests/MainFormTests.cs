@@ -1,79 +1,5 @@
-// MainForm's jobs, behind the licence check: the MainForm that Program builds (a SettingsManager joined to
-// Utilities.Settings), shown without its Load handler, each job started through the method its menu, button or key calls.
-public class MainFormTests : IDisposable
+public class MainFormTests : MainFormFixture
 {
-    private readonly string songs = Support.NewFolder();
-    private readonly string settingsPath = Path.Combine(Support.NewFolder(), "Settings.xml");
-    private MainForm form;
-
-    public MainFormTests()
-    {
-        Directory.CreateDirectory(Utilities.appDataPath);
-        Utilities.songData.Clear();
-        Utilities.pdfSongData.Clear();
-        Utilities.playList.Clear();
-        Utilities.currentSong = 0;
-        Utilities.currentPage = 0;
-        Utilities.night = true;
-        Utilities.settingsChanged = false;
-        form = StartForm();
-    }
-
-    private MainForm StartForm()
-    {
-        var manager = new SettingsManager(settingsPath);
-        manager.Load();
-        var mainForm = new MainForm(manager);
-        mainForm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mainForm, "MainForm_Load");
-        mainForm.Show();
-        Support.Call(mainForm, "Load_Dropdowns");
-        Support.Call(mainForm, "Load_Settings");
-        Application.DoEvents();
-        return mainForm;
-    }
-
-    public void Dispose()
-    {
-        form.Dispose();
-    }
-
-    private T Control<T>(string name) => Support.Get<T>(form, name);
-
-    private string Progress => Control<Label>("lblSongProgress").Text;
-
-    private string Status => Control<ToolStripStatusLabel>("lblStatus").Text;
-
-    private string Song(string name, int lines)
-    {
-        string path = Path.Combine(songs, name + ".txt");
-        File.WriteAllLines(path, Enumerable.Range(1, lines).Select(i => $"{name} line {i}"));
-        return path;
-    }
-
-    private string Pdf(string name, int pages)
-    {
-        string path = Path.Combine(songs, name + ".pdf");
-        Support.WritePdf(path, pages);
-        return path;
-    }
-
-    private string Playlist(string name, params string[] paths)
-    {
-        string path = Path.Combine(songs, name);
-        File.WriteAllLines(path, paths);
-        return path;
-    }
-
-    // The Load button's job, its open dialog answered with the path.
-    private void Load(string path)
-    {
-        Support.AnswerFileDialog(path);
-        Support.Call(form, "buttonLoad_Work");
-        Application.DoEvents();
-    }
-
-    private int PageCount(int lines) => (int)Math.Ceiling(lines / (double)Utilities.linesPerPage);
-
     [Fact]
     public void Tab_file_is_paged_two_pages_side_by_side_and_Next_Prev_move_by_two()
     {
@@ -255,9 +181,13 @@ public class MainFormTests : IDisposable
         Load(Song("Blackbird", 200));
         int pagesBefore = Utilities.songData[0].Page.Count;
         FontDialog dialog = Control<FontDialog>("fontSong");
-        var answer = new System.Windows.Forms.Timer { Interval = 1000 };
+        var answer = new System.Windows.Forms.Timer { Interval = 300 };
         answer.Tick += (s, e) =>
         {
+            if (!Support.CommonDialogShown())
+            {
+                return;
+            }
             answer.Stop();
             dialog.Font = new Font("DejaVu Sans Mono", 20F);
             Support.PressEnter();

@@ -119,18 +119,65 @@ class Tiny
         doc.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(body);
     }
 
-    // Answers the next file dialog: types the path where the dialog's file name box has the focus, then Enter.
-    public static void AnswerFileDialog(string path)
+    // Answers the next file dialog: types the entry where its file name box has the focus, then Enter
+    // (several names go in quotes).
+    public static void AnswerFileDialog(string entry)
     {
-        var answer = new System.Windows.Forms.Timer { Interval = 1500 };
+        var answer = new System.Windows.Forms.Timer { Interval = 300 };
         answer.Tick += (s, e) =>
         {
+            if (!CommonDialogShown())
+            {
+                return;
+            }
             answer.Stop();
-            using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", $"type --delay 5 \"{path}\"") { UseShellExecute = false });
+            Thread.Sleep(500);
+            using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", $"type --delay 5 '{entry}'") { UseShellExecute = false });
             xdotool.WaitForExit();
             PressEnter();
         };
         answer.Start();
+    }
+
+    // Mono shows the common dialogs (file, font) as forms of its own.
+    public static bool CommonDialogShown()
+    {
+        return Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Namespace == "System.Windows.Forms");
+    }
+
+    // Answers the next dialog of type T that shows (a modal dialog's own message loop runs this timer).
+    public static void AnswerDialog<T>(Action<T> answer) where T : Form
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 300 };
+        timer.Tick += (s, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (dialog != null)
+            {
+                timer.Stop();
+                answer(dialog);
+            }
+        };
+        timer.Start();
+    }
+
+    // Debian's aiosmtpd on the SmtpServer/SmtpPort of SongViewer's App.config, keeping each mail in a maildir.
+    public static Process StartSmtp(string maildir)
+    {
+        Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox \"{maildir}\"") { UseShellExecute = false });
+        Assert.True(WaitFor(() =>
+        {
+            try
+            {
+                using var client = new System.Net.Sockets.TcpClient("127.0.0.1", 2525);
+                return true;
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }, 20));
+        return smtp;
     }
 
     public static void PressEnter()

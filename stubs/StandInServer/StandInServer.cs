@@ -22,6 +22,9 @@ public class StandInServer : IDisposable
         _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
     }
 
+    // The payment provider's mode that health reports; only a test sets another.
+    public string StripeMode { get; set; } = "LIVE";
+
     public string BaseUrl => _listener.Prefixes.First();
 
     // Bodies posted to product-version with the right key.
@@ -95,7 +98,7 @@ public class StandInServer : IDisposable
             switch (route)
             {
                 case "GET health":
-                    Reply(context, 200, new { status = "ok", stripe = new { mode = "LIVE", configured = true } });
+                    Reply(context, 200, new { status = "ok", stripe = new { mode = StripeMode, configured = true } });
                     return;
                 case "POST trial-copy":
                     Reply(context, 200, new { granted = false });
