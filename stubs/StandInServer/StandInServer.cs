@@ -1,7 +1,7 @@
 // Stand-in for the vendor's deploy server and API (neither can be had here), on 127.0.0.1.
 //   deploy: GET {prefix}deploy/... serves the files of the folder it is given.
 //   API:    {prefix}api/... answers as SongViewer's and the Updater's callers expect. The trial server always
-//           refuses, and orders stay unpaid unless a test marks them paid (MarkPaid).
+//           refuses, and orders stay unpaid.
 // Run by hand: mono StandInServer.exe <deployFolder> [port] [apiKey]
 using System.Collections.Concurrent;
 using System.IO;
@@ -30,7 +30,7 @@ public class StandInServer : IDisposable
     // Bodies posted to product-version with the right key.
     public ConcurrentQueue<string> VersionReports { get; } = new ConcurrentQueue<string>();
 
-    public ConcurrentDictionary<string, Dictionary<string, object>> Orders { get; } = new ConcurrentDictionary<string, Dictionary<string, object>>();
+    private readonly ConcurrentDictionary<string, Dictionary<string, object>> _orders = new ConcurrentDictionary<string, Dictionary<string, object>>();
 
     public static void Main(string[] args)
     {
@@ -59,11 +59,6 @@ public class StandInServer : IDisposable
                 _ = Task.Run(() => Answer(context));
             }
         });
-    }
-
-    public void MarkPaid(string sessionId)
-    {
-        Orders[sessionId]["status"] = "success";
     }
 
     public void Dispose()
@@ -106,7 +101,7 @@ public class StandInServer : IDisposable
                 case "POST create-checkout-session":
                     string sessionId = "cs_" + Guid.NewGuid().ToString("N");
                     JsonElement checkout = JsonSerializer.Deserialize<JsonElement>(body);
-                    Orders[sessionId] = new Dictionary<string, object>
+                    _orders[sessionId] = new Dictionary<string, object>
                     {
                         ["sessionId"] = sessionId,
                         ["status"] = "unpaid",
@@ -114,16 +109,15 @@ public class StandInServer : IDisposable
                         ["email"] = "",
                         ["licenseType"] = checkout.GetProperty("licenseType").GetString(),
                         ["environment"] = "LIVE",
-                        ["createdAt"] = DateTime.UtcNow,
-                        ["installSerial"] = checkout.GetProperty("installSerial").GetString()
+                        ["createdAt"] = DateTime.UtcNow
                     };
                     Reply(context, 200, new { sessionId, sessionUrl = BaseUrl + "checkout/" + sessionId });
                     return;
-                case "GET verify" when Orders.TryGetValue(parts[2], out var order):
+                case "GET verify" when _orders.TryGetValue(parts[2], out var order):
                     Reply(context, 200, order);
                     return;
-                case "POST order" when parts.Length == 4 && parts[3] == "serial-number" && Orders.TryGetValue(parts[2], out var paid):
-                    paid["serialNumber"] = JsonSerializer.Deserialize<JsonElement>(body).GetProperty("serialNumber").GetString();
+                case "POST order" when parts.Length == 4 && parts[3] == "serial-number" && _orders.TryGetValue(parts[2], out var ordered):
+                    ordered["serialNumber"] = JsonSerializer.Deserialize<JsonElement>(body).GetProperty("serialNumber").GetString();
                     Reply(context, 200, new { updated = true });
                     return;
                 case "POST product-version":
@@ -132,7 +126,6 @@ public class StandInServer : IDisposable
                         Reply(context, 401, new { error = "invalid api key" });
                         return;
                     }
-                    JsonSerializer.Deserialize<JsonElement>(body);
                     VersionReports.Enqueue(body);
                     Reply(context, 200, new { saved = true });
                     return;

@@ -20,10 +20,7 @@ namespace Microsoft.Web.WebView2.Core
     {
         public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null)
         {
-            AdditionalBrowserArguments = additionalBrowserArguments;
         }
-
-        public string AdditionalBrowserArguments { get; set; }
     }
 
     public class CoreWebView2Environment

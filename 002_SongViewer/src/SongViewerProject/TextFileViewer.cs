@@ -17,11 +17,8 @@ namespace SongViewer
                 rtbView.Rtf = source;
                 return;
             }
-            // The day's log is still open for writing by log4net.
-            using (StreamReader reader = new StreamReader(new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                rtbView.Text = reader.ReadToEnd();
-            }
+            // log4net.config's minimal lock leaves the day's log free to read.
+            rtbView.Text = File.ReadAllText(source);
         }
     }
 }
