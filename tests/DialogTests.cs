@@ -29,8 +29,9 @@ public class DialogTests : MainFormFixture
         Support.Call(lists, "dgvSongsCreate_Work");
         Assert.Equal("All files in a playlist must be the same type.", StatusOf(lists));
 
+        Assert.True(Support.Get<ToolStripButton>(lists, "btnNew").Enabled);
         Support.AnswerFileDialog("\"One.txt\" \"Two.txt\"");
-        Support.Call(lists, "dgvSongsCreate_Work");
+        Support.Get<ToolStripButton>(lists, "btnNew").PerformClick();
         Assert.Equal("Playlist created.", StatusOf(lists));
         Assert.Equal(2, Grid(lists).Rows.Count);
 

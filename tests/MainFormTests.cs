@@ -11,6 +11,9 @@ public class MainFormTests : MainFormFixture
         Assert.Equal($"Song 1 of 1    Page 1-2 of 5", Progress);
         Assert.StartsWith("\tBlackbird line 1\n", Control<RichTextBox>("rtbLeft").Text);
         Assert.StartsWith($"\tBlackbird line {Utilities.linesPerPage + 1}\n", Control<RichTextBox>("rtbRight").Text);
+        var left = Control<RichTextBox>("rtbLeft");
+        int lastLine = left.GetFirstCharIndexFromLine(Utilities.linesPerPage - 1);
+        Assert.InRange(left.GetPositionFromCharIndex(lastLine).Y + left.Font.Height, 0, left.ClientSize.Height);
         Assert.False(Control<ToolStripButton>("btnPrev").Enabled);
 
         Support.Call(form, "Button_Next");
@@ -112,6 +115,12 @@ public class MainFormTests : MainFormFixture
         Assert.True(Control<ToolStripMenuItem>("zoom90ToolStripMenuItem").Checked);
         Assert.False(Control<ToolStripMenuItem>("zoom75ToolStripMenuItem").Checked);
         Assert.Equal(0.9f, Utilities.Settings.PdfZoom);
+        int zoomedWidth = Control<PictureBox>("pdfViewerLeft").Image.Width;
+
+        Control<ToolStripMenuItem>("zoom90ToolStripMenuItem").PerformClick();
+        Assert.True(Control<ToolStripMenuItem>("zoom90ToolStripMenuItem").Checked);
+        Assert.Equal(0.9f, Utilities.Settings.PdfZoom);
+        Assert.Equal(zoomedWidth, Control<PictureBox>("pdfViewerLeft").Image.Width);
     }
 
     [Fact]

@@ -845,7 +845,7 @@ namespace SongViewer
             {
                 Size proposedSize = new Size(int.MaxValue, int.MaxValue);
                 SizeF textSize = TextRenderer.MeasureText("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789?><!@#$%^&*(){}[]-_=+|\\':;,./", rtbLeft.Font, proposedSize, TextFormatFlags.NoPadding);
-                float letterHeight = textSize.Height + 0.5f;
+                float letterHeight = Math.Max(textSize.Height, rtbLeft.Font.Height) + 0.5f;
                 Utilities.linesPerPage = (int)(rtbLeft.Height / letterHeight);
                 LogThis.Debug("letterHeight: " + letterHeight.ToString());
                 LogThis.Debug("rtbLeft.Height = " + rtbLeft.Height.ToString());
@@ -1723,6 +1723,7 @@ namespace SongViewer
 
         private void ZoomMenuItem_Click(object sender, EventArgs e)
         {
+            ((ToolStripMenuItem)sender).Checked = true;
             switch (((ToolStripMenuItem)sender).Name)
             {
                 case "zoom75ToolStripMenuItem":

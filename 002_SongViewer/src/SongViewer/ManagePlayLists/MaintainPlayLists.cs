@@ -203,6 +203,8 @@ namespace SongViewer
                     if (!pdfs && !tabs)
                     {
                         Display_Msg("Unsupported file type selected.", "Red");
+                        btnNew.Enabled = btnEdit.Enabled = btnCopy.Enabled = btnDelete.Enabled = true;
+                        Match_Menu_Items();
                         return;
                     }
                     if (pdfs)
@@ -222,6 +224,8 @@ namespace SongViewer
                         if ((pdfs && !fPdf) || (tabs && !fTabs))
                         {
                             Display_Msg("All files in a playlist must be the same type.", "Red");
+                            btnNew.Enabled = btnEdit.Enabled = btnCopy.Enabled = btnDelete.Enabled = true;
+                            Match_Menu_Items();
                             return;
                         }
                     }
