@@ -43,10 +43,6 @@ namespace SongViewer
             set => ddlList.SelectedIndex = value;
         }
 
-        public object SelectedItem
-        {
-            get => ddlList.SelectedItem;
-            set => ddlList.SelectedItem = value;
-        }
+        public object SelectedItem => ddlList.SelectedItem;
     }
 }
