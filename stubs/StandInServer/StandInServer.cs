@@ -1,7 +1,7 @@
 // Stand-in for the vendor's deploy server and API (neither can be had here), on 127.0.0.1.
 //   deploy: GET {prefix}deploy/... serves the files of the folder it is given.
 //   API:    {prefix}api/... answers as SongViewer's and the Updater's callers expect. The trial server always
-//           refuses, and orders stay unpaid.
+//           refuses, and orders stay unpaid unless a test's own call to Pay pays one.
 // Run by hand: mono StandInServer.exe <deployFolder> [port] [apiKey]
 using System.Collections.Concurrent;
 using System.IO;
@@ -31,6 +31,12 @@ public class StandInServer : IDisposable
     public ConcurrentQueue<string> VersionReports { get; } = new ConcurrentQueue<string>();
 
     private readonly ConcurrentDictionary<string, Dictionary<string, object>> _orders = new ConcurrentDictionary<string, Dictionary<string, object>>();
+
+    // Only a test calls this.
+    public void Pay(string sessionId)
+    {
+        _orders[sessionId]["status"] = "success";
+    }
 
     public static void Main(string[] args)
     {

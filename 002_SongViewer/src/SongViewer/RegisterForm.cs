@@ -494,19 +494,18 @@ namespace SongViewer
             if (string.IsNullOrWhiteSpace( sessionId ))
                 return null;
 
-            var response = await ApiClient.Instance.GetAsync( $"verify/{sessionId}" );
-
-            var json = await response.Content.ReadAsStringAsync();
-
-            Console.WriteLine( $"Status: {response.StatusCode}" );
-            Console.WriteLine( json );
-
-            if (!response.IsSuccessStatusCode)
-                return null;
-
-
             try
             {
+                var response = await ApiClient.Instance.GetAsync( $"verify/{sessionId}" );
+
+                var json = await response.Content.ReadAsStringAsync();
+
+                Console.WriteLine( $"Status: {response.StatusCode}" );
+                Console.WriteLine( json );
+
+                if (!response.IsSuccessStatusCode)
+                    return null;
+
                 var order = JsonSerializer.Deserialize<OrderResponse>( json,
                     new JsonSerializerOptions
                     {
@@ -517,7 +516,7 @@ namespace SongViewer
             }
             catch (Exception ex)
             {
-                Console.WriteLine( "Deserialize error: " + ex.Message );
+                Console.WriteLine( "Verify error: " + ex.Message );
                 return null;
             }
         }
@@ -557,14 +556,26 @@ namespace SongViewer
                 if (order == null || order.Status != "success")
                 {
                     Display_Msg( "Unable to verify payment.", "Red" );
+                    canExit = true;
                     return;
                 }
 
-                string serialNumber = await Licensing.Create_License(
+                string serialNumber;
+                try
+                {
+                    serialNumber = await Licensing.Create_License(
                         order.LicenseType,
                         order.Email,
                         order.Name
                     );
+                }
+                catch (Exception ex)
+                {
+                    LogThis.Error( "License creation failed after a confirmed payment.", ex );
+                    Display_Msg( "Payment was confirmed, but the license could not be created. Please contact Support.", "Red" );
+                    canExit = true;
+                    return;
+                }
 
                 bool updated = await UpdateOrderSerialNumber( sessionId, serialNumber );
                 if (updated == false)
