@@ -1,4 +1,5 @@
 using System.Net.Http;
+using System.Reflection;
 
 // The dialogs' jobs, opened from the main window behind the licence check; their own dialogs are answered by timers.
 public class DialogTests : MainFormFixture
@@ -45,8 +46,13 @@ public class DialogTests : MainFormFixture
         Assert.True(lists.Visible);
         Assert.Equal("Unsaved changes exist.  Save them first.", StatusOf(lists));
 
-        Support.AnswerFileDialog(Path.Combine(songs, "Evening"));
+        Support.AnswerFileDialog(null);
         Support.Call(lists, "dgvSongsSave_Work", "");
+        Assert.Equal("Playlist was not saved.", StatusOf(lists));
+        Assert.Equal(2, Grid(lists).Rows.Count);
+
+        Support.AnswerFileDialog(Path.Combine(songs, "Evening"));
+        Support.Get<ToolStripButton>(lists, "btnSave").PerformClick();
         Assert.Equal("Playlist Evening.tabs saved.", StatusOf(lists));
         string saved = Path.Combine(songs, "Evening.tabs");
         Assert.Equal(new[] { one, two }, File.ReadAllLines(saved));
@@ -61,7 +67,9 @@ public class DialogTests : MainFormFixture
     public void Edited_playlist_shows_missing_songs_in_red_removes_selected_songs_and_saves_in_place()
     {
         string one = Song("One", 3), two = Song("Two", 3);
-        string list = Playlist("Morning.tabs", one, Path.Combine(songs, "Gone.txt"), two);
+        string stick = Path.Combine(songs, "stick");
+        Directory.CreateDirectory(stick);
+        string list = Playlist("stick/Morning.tabs", one, Path.Combine(songs, "Gone.txt"), two);
         MaintainPlayLists lists = OpenPlaylists();
 
         Support.AnswerFileDialog(list);
@@ -78,7 +86,15 @@ public class DialogTests : MainFormFixture
         Grid(lists).Rows[1].Selected = true;
         Support.Call(lists, "dgvSongsRemove_Work");
         Assert.Equal("Song removed from playlist.", StatusOf(lists));
+
+        // The playlist's drive is gone while it is edited: saving fails and the edits stay to be saved again.
+        Directory.Move(stick, stick + "-out");
         Support.Call(lists, "dgvSongsSave_Work", list);
+        Assert.Equal("Playlist was not saved.", StatusOf(lists));
+        Assert.Equal(Color.Red, StatusColour(lists));
+        Assert.Equal(2, Grid(lists).Rows.Count);
+        Directory.Move(stick + "-out", stick);
+        Support.Get<ToolStripButton>(lists, "btnSave").PerformClick();
         Assert.Equal("Playlist Morning saved.", StatusOf(lists));
         Assert.Equal(new[] { one, two }, File.ReadAllLines(list));
         lists.Close();
@@ -151,6 +167,8 @@ public class DialogTests : MainFormFixture
     {
         Cryptography.Save_UserData("anonymous@home.com", Utilities.UserName, "Trial User");
         string maildir = Path.Combine(Support.NewFolder(), "mail");
+        using var server = new StandInServer(Support.NewFolder());
+        server.Start();
         using Process smtp = Support.StartSmtp(maildir);
         try
         {
@@ -192,11 +210,16 @@ public class DialogTests : MainFormFixture
     }
 
     [Fact]
-    public void Queued_mail_is_kept_encrypted_then_sent_and_deleted_at_start()
+    public void Mail_is_queued_encrypted_while_offline_kept_while_it_fails_then_sent_and_deleted_at_start()
     {
         string maildir = Path.Combine(Support.NewFolder(), "mail");
-        Support.Call(typeof(Utilities), "Queue_Mail", "Feature Request", "False", "Add a metronome.", null);
+        Assert.Equal("Queued", Utilities.Send_Mail("Feature Request", false, "Add a metronome."));
         Assert.DoesNotContain("metronome", File.ReadAllText(Utilities.binMailQueuePath));
+
+        using var server = new StandInServer(Support.NewFolder());
+        server.Start();
+        Utilities.Send_Queued_Mail();
+        Assert.True(File.Exists(Utilities.binMailQueuePath));
 
         using Process smtp = Support.StartSmtp(maildir);
         try
@@ -302,9 +325,31 @@ public class DialogTests : MainFormFixture
         var checkout = new StringContent("{\"product\":\"SongViewer\",\"licenseType\":\"Year 1\",\"installSerial\":\"ABCDE-12345\"}", System.Text.Encoding.UTF8, "application/json");
         string sessionId = System.Text.Json.JsonDocument.Parse(Support.Await(Support.Await(ApiClient.Instance.PostAsync("create-checkout-session", checkout)).Content.ReadAsStringAsync()))
             .RootElement.GetProperty("sessionId").GetString();
-        browser.Source = new Uri("songviewer://payment-success?session_id=" + sessionId);
-        Assert.True(Support.WaitFor(() => StatusOf(register) == "Unable to verify payment.", 20));
+        // While Stripe's page shows, the form stays open; each end of the payment lets it close.
+        bool Closable()
+        {
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Support.Call(register, "RegisterForm_Closing", register, closing);
+            return !closing.Cancel;
+        }
+        void Return_From_Stripe(string status)
+        {
+            typeof(RegisterForm).GetField("canExit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(register, false);
+            Assert.False(Closable());
+            browser.Source = new Uri("songviewer://payment-success?session_id=" + sessionId);
+            Assert.True(Support.WaitFor(() => StatusOf(register) == status, 20));
+            Assert.True(Closable());
+        }
+        Return_From_Stripe("Unable to verify payment.");
         Assert.False(Utilities.licensedUser);
+
+        // A paid order: this host cannot read the serial number a licence is made from.
+        server.Pay(sessionId);
+        Return_From_Stripe("Payment was confirmed, but the license could not be created. Please contact Support.");
+        Assert.False(Utilities.licensedUser);
+
+        server.Dispose();
+        Return_From_Stripe("Unable to verify payment.");
         register.Close();
         Assert.True(register.IsDisposed);
     }

@@ -120,7 +120,7 @@ class Tiny
     }
 
     // Answers the next file dialog: types the entry where its file name box has the focus, then Enter
-    // (several names go in quotes).
+    // (several names go in quotes); with no entry, Escape cancels it.
     public static void AnswerFileDialog(string entry)
     {
         var answer = new System.Windows.Forms.Timer { Interval = 300 };
@@ -132,6 +132,11 @@ class Tiny
             }
             answer.Stop();
             Thread.Sleep(500);
+            if (entry == null)
+            {
+                Press("Escape");
+                return;
+            }
             using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", $"type --delay 5 '{entry}'") { UseShellExecute = false });
             xdotool.WaitForExit();
             PressEnter();
@@ -180,9 +185,11 @@ class Tiny
         return smtp;
     }
 
-    public static void PressEnter()
+    public static void PressEnter() => Press("Return");
+
+    public static void Press(string key)
     {
-        using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false });
+        using Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "key " + key) { UseShellExecute = false });
         xdotool.WaitForExit();
     }
 

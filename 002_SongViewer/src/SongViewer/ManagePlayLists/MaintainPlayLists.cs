@@ -640,7 +640,7 @@ namespace SongViewer
             else
             {
                 Display_Msg("Playlist was not saved.", "Red");
-                lblPlaylistName.Text = "";
+                return;
             }
 
             lblPlaylistName.Text = "";
@@ -697,16 +697,19 @@ namespace SongViewer
             }
             catch (Exception ex)
             {
+                Display_Msg("Playlist was not saved.", "Red");
                 LogThis.Debug("An exception occurred: " + ex.Message);
             }
-            btnNew.Enabled = true;
-            btnEdit.Enabled = true;
-            btnCopy.Enabled = true;
-            btnAdd.Enabled = false;
-            btnRemove.Enabled = false;
-            btnCancel.Enabled = false;
-            btnSave.Enabled = false;
-            btnDelete.Enabled = true;
+            // A saved playlist is cleared from the grid; one not saved stays to be edited.
+            bool saved = dgvSongs.Rows.Count == 0;
+            btnNew.Enabled = saved;
+            btnEdit.Enabled = saved;
+            btnCopy.Enabled = saved;
+            btnAdd.Enabled = !saved;
+            btnRemove.Enabled = !saved;
+            btnCancel.Enabled = !saved;
+            btnSave.Enabled = !saved;
+            btnDelete.Enabled = saved;
             Match_Menu_Items();
         }
         private void dgvSongsSave_Click(object sender, EventArgs e)
