@@ -554,13 +554,14 @@ namespace SongViewer
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(HttpMethod.Get, "https://google.com"))
+                    using (var request = new HttpRequestMessage(HttpMethod.Get, Get_EmailSetting("InternetCheckUrl")))
+                    using (client.SendAsync(request).GetAwaiter().GetResult())
                     {
                         return true;
                     }
                 }
             }
-            catch (WebException)
+            catch (Exception ex) when (ex is WebException || ex is HttpRequestException)
             {
                 return false;
             }
@@ -619,21 +620,27 @@ namespace SongViewer
 
                     var emailData = System.Text.Json.JsonSerializer.Deserialize<List<EmailClass>>(json);
 
+                    File.Delete(binMailQueuePath); // Mails that are not sent are queued again below.
+
                     if (emailData != null)
                         {
                         foreach (var email in emailData)
                         {
+                            string result;
                             if (email.AttachmentPath == "N/A")
                             {
-                                Send_Mail(email.Subject, bool.Parse(email.IsHtml), email.Body);
+                                result = Send_Mail(email.Subject, bool.Parse(email.IsHtml), email.Body);
                             }
                             else
                             {
-                                Send_Mail(email.Subject, bool.Parse(email.IsHtml), email.Body, email.AttachmentPath);
+                                result = Send_Mail(email.Subject, bool.Parse(email.IsHtml), email.Body, email.AttachmentPath);
+                            }
+                            if (result != "Success" && result != "Queued")
+                            {
+                                Queue_Mail(email.Subject, email.IsHtml, email.Body, email.AttachmentPath);
                             }
                         }
                     }
-                    File.Delete(binMailQueuePath);
                 }
             }
         }
