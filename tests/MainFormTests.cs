@@ -69,6 +69,10 @@ public class MainFormTests : MainFormFixture
         Assert.Equal("Song: Two", Control<Label>("lblSongPath").Text);
         Support.Call(form, "Button_Prev");
         Assert.Equal("Song 1 of 2    Page 1-1 of 1", Progress);
+
+        Load(Playlist("Gone.tabs", Path.Combine(songs, "Gone.txt"), Path.Combine(songs, "Lost.txt")));
+        Assert.Equal("2 songs not found in playlist - check today's Log  Songs loaded: 0", Status);
+        Assert.Equal("", Control<RichTextBox>("rtbLeft").Text);
     }
 
     [Fact]
@@ -95,6 +99,14 @@ public class MainFormTests : MainFormFixture
         Load(Pdf("Solo", 2));
         Assert.Equal("Song 1 of 1    Page 1-2 of 2", Progress);
         Assert.False(Control<ToolStripButton>("btnPrev").Enabled);
+
+        // Pages turned at once, while the pages after them are still being rendered ahead.
+        Load(Pdf("Suite", 60));
+        for (int page = 3; page < 60; page += 2)
+        {
+            Support.Call(form, "Button_Next");
+            Assert.Equal($"Song 1 of 1    Page {page}-{page + 1} of 60", Progress);
+        }
     }
 
     [Fact]

@@ -1275,7 +1275,7 @@ namespace SongViewer
             using (PdfLoadedDocument document = new PdfLoadedDocument(pdf.FilePath))
             {
                 Bitmap bitmap = document.ExportAsImage(pageNumber, new SizeF(renderWidth, renderHeight), true);
-                pdf.Pages.Add(pageNumber, bitmap);
+                pdf.Pages.TryAdd(pageNumber, bitmap);
             }
         }
 
@@ -1531,7 +1531,7 @@ namespace SongViewer
                 Utilities.currentSong = 0;
                 Load_Playlist(dialog.FileName);
                 Load_SongData();
-                if (!isPdfMode)
+                if (!isPdfMode && Utilities.songData.Count > 0)
                 {
                     Load_TwoPages(Utilities.currentSong, Utilities.currentPage);
                 }

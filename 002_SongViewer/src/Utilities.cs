@@ -1,6 +1,7 @@
 using DocumentFormat.OpenXml.Packaging;
 using log4net;
 using Microsoft.Win32;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -28,7 +29,7 @@ namespace SongViewer
         public string SongName { get; set; } = string.Empty;
         public string FilePath { get; set; } = string.Empty;
         public int PageCount { get; set; }
-        public Dictionary<int, Image> Pages { get; set; } = new();
+        public ConcurrentDictionary<int, Image> Pages { get; set; } = new();
         public int RenderWidth { get; set; }
         public int RenderHeight { get; set; }
     }
