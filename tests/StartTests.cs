@@ -52,6 +52,17 @@ public class StartTests
     }
 
     [Fact]
+    public void Windows_light_mode_is_what_the_apps_theme_says()
+    {
+        const string personalize = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Themes\Personalize";
+        Microsoft.Win32.Registry.SetValue(personalize, "AppsUseLightTheme", 1);
+        Assert.True(Utilities.IsWindowsLightMode());
+        Microsoft.Win32.Registry.SetValue(personalize, "AppsUseLightTheme", 0);
+        Assert.False(Utilities.IsWindowsLightMode());
+        Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Themes\Personalize", true).DeleteValue("AppsUseLightTheme");
+    }
+
+    [Fact]
     public void A_setting_changed_through_Utilities_is_what_the_manager_saves_and_loads()
     {
         string path = Path.Combine(Support.NewFolder(), "Settings.xml");

@@ -38,6 +38,7 @@ namespace SongViewer
             using var client = new HttpClient();
 
             var response = await client.PostAsync("https://localhost:443/Checkout/CreateCheckoutSession", content);
+            response.EnsureSuccessStatusCode();
 
             return await response.Content.ReadAsStringAsync();
         }

@@ -144,7 +144,6 @@ namespace SongViewer
             {
                 Process myProcess = new Process { StartInfo = new ProcessStartInfo { UseShellExecute = true, FileName = url } };
                 myProcess.Start();
-                myProcess.WaitForExit();
                 myProcess.Close();
                 myProcess.Dispose();
             }
@@ -453,12 +452,12 @@ namespace SongViewer
                     @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Themes\Personalize",
                     "AppsUseLightTheme", -1);
 
-                // if either of the registry values returns 0, use light mode colors
-                if (valueHKU != null && (int)valueHKU == 0)
+                // if either of the registry values returns 1, use light mode colors
+                if (valueHKU != null && (int)valueHKU == 1)
                     isLightModeHKU = true;
                 else
                     isLightModeHKU = false;
-                if (valueHKCU != null && (int)valueHKCU == 0)
+                if (valueHKCU != null && (int)valueHKCU == 1)
                     isLightModeHKCU = true;
                 else
                     isLightModeHKCU = false;
