@@ -37,8 +37,8 @@ namespace SongViewer
         {
             if (Utilities.Check_Windows11())
             {
-                int cap = 0xB4_82_46; //SteelBlue COLOR
-                DwmSetWindowAttribute(Handle, 35, ref cap, Marshal.SizeOf(cap));
+                int captionColor = 0xB4_82_46; //SteelBlue COLOR
+                DwmSetWindowAttribute(Handle, (int)DWMWINDOWATTRIBUTE.DWMWA_CAPTION_COLOR, ref captionColor, Marshal.SizeOf(captionColor));
             }
             Get_ProductVersion();
             Load_userData();

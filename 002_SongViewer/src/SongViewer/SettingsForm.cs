@@ -41,8 +41,8 @@ namespace SongViewer
             {
                 if (Utilities.Check_Windows11())
                 {
-                    int darkTitleBarKey = 11829830;
-                    DwmSetWindowAttribute(Handle, 35, ref darkTitleBarKey, Marshal.SizeOf(darkTitleBarKey));
+                    int captionColor = 11829830;
+                    DwmSetWindowAttribute(Handle, (int)DWMWINDOWATTRIBUTE.DWMWA_CAPTION_COLOR, ref captionColor, Marshal.SizeOf(captionColor));
                     Utilities.win11 = true;
                 }
                 else

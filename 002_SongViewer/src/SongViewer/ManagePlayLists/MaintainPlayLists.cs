@@ -47,7 +47,7 @@ namespace SongViewer
             {
                 LogThis.Info("Windows 11 detected.");
                 int attributeValue = 0x00B48246;
-                _ = DwmSetWindowAttribute(Handle, 35, ref attributeValue,
+                _ = DwmSetWindowAttribute(Handle, (int)DWMWINDOWATTRIBUTE.DWMWA_CAPTION_COLOR, ref attributeValue,
                                            Marshal.SizeOf(attributeValue));
             }
             else
