@@ -53,11 +53,11 @@ namespace SongViewer
         {
             //Get the releaseNumber from the assembly info for the Execute file.
             FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
-            string productVersion = fvi.ProductName;
+            string productName = fvi.ProductName;
             string releaseVersion = fvi.ProductVersion;
-            LogThis.Info("Product Name: " + productVersion);
+            LogThis.Info("Product Name: " + productName);
             LogThis.Info("Product Version: " + releaseVersion);
-            lblProductName.Text = productVersion;
+            lblProductName.Text = productName;
             lblBuildNo.Text = fvi.FileVersion;
         }
 

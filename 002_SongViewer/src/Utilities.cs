@@ -64,7 +64,7 @@ namespace SongViewer
         public static List<PlaylistClass> playList = new List<PlaylistClass>();
         public static List<PdfSongDataClass> pdfSongData = new List<PdfSongDataClass>();
 
-        private MainForm v;
+        private MainForm mainForm;
         public static int filterIndex = 1;
         public static int totalLines;
         public static int linesPerPage;
@@ -113,9 +113,9 @@ namespace SongViewer
             public string OverrideDate { get; set; }
         }
 
-        public Utilities(MainForm v)
+        public Utilities(MainForm mainForm)
         {
-            this.v = v;
+            this.mainForm = mainForm;
         }
 
         public static bool settingsChanged { get; set; }

@@ -106,13 +106,13 @@ public partial class UpdaterForm : Form
         try
         {
             // Windows 11 title bar colour
-            int useDarkMode = 0xB48246; // Steel-blue title bar
+            int captionColor = 0xB48246; // Steel-blue title bar
 
                 DwmSetWindowAttribute(
                 this.Handle,
                 35, // DwmWindowAttribute.DWMWA_CAPTION_COLOR
-                ref useDarkMode,
-                System.Runtime.InteropServices.Marshal.SizeOf(useDarkMode));
+                ref captionColor,
+                System.Runtime.InteropServices.Marshal.SizeOf(captionColor));
 
             string installFolder = _installPath;
 
