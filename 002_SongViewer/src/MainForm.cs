@@ -1025,7 +1025,6 @@ namespace SongViewer
         {
             try
             {
-                new Utilities(this);
                 string extension = Path.GetExtension(filePath);
                 isPdfMode = extension.Equals(".sheets", StringComparison.OrdinalIgnoreCase) || extension.Equals(".pdf", StringComparison.OrdinalIgnoreCase);
                 Utilities.playList.Clear();

@@ -63,7 +63,7 @@ namespace SongViewer
 
         private void Load_userData()
         {
-            List<string> LoginDetails = (List<string>)Cryptography.Get_UserData();
+            List<string> LoginDetails = Cryptography.Get_UserData();
             lblFullName.Text = LoginDetails[2];
             if (lblFullName.Text != "Anonymous" && lblFullName.Text != "Trial User")
             {

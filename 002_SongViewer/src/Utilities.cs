@@ -289,7 +289,6 @@ namespace SongViewer
 
         public static bool IsLocked(string f)
         {
-            string text = new string('*', 10);
             try
             {
                 File.OpenWrite(Path.GetFullPath(f)).Close();
@@ -374,7 +373,6 @@ namespace SongViewer
         private List<string> Read_PDF(string pathName)
         {
             string txtData = "";
-            string[] textList = new string[2000];
             List<string> listS = new();
             listS.Clear();
             try

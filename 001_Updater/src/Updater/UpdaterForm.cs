@@ -122,8 +122,6 @@ public partial class UpdaterForm : Form
                         "Install path not supplied.");
             }
 
-            installFolder = _installPath;
-
             Log("Using install path from args: " + installFolder);
 
             string exePath = Path.Combine(installFolder, _appExe);

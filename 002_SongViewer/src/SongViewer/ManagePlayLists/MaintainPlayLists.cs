@@ -761,7 +761,6 @@ namespace SongViewer
                 else
                 {
                     lblPlaylistName.Text = "";
-                    lblPlaylistName.Text = "";
                     Display_Msg("No playlist was selected.", "Red");
                 }
                 btnNew.Enabled = true;
