@@ -234,11 +234,11 @@ public class MainFormTests : MainFormFixture
             File.WriteAllText(Path.Combine(Utilities.appDataPath, $"2020-01-{i + 1:D2}.log"), "old log");
         }
         Support.Get<ToolStripComboCaption>(form, "ddlFilter").SelectedIndex = 2;
-        Assert.Equal("Sheet Music", Control<ToolStripComboBox>("ddlFilter3").SelectedItem);
+        Assert.Equal("Sheet Music", Control<ToolStripComboBox>("ddlMenuFilter").SelectedItem);
         Assert.Equal("Load Sheet Music", Control<ToolStripButton>("btnLoad").ToolTipText);
         Assert.Equal(2, Utilities.filterIndex);
 
-        Control<ToolStripComboBox>("ddlFilter3").SelectedIndex = 1;
+        Control<ToolStripComboBox>("ddlMenuFilter").SelectedIndex = 1;
         Assert.Equal(1, Support.Get<ToolStripComboCaption>(form, "ddlFilter").SelectedIndex);
         Assert.Equal("Load Tabs Playlist", Control<ToolStripMenuItem>("LoadPlaylist").Text);
 

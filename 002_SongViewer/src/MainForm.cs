@@ -50,7 +50,7 @@ namespace SongViewer
         private ToolStripMenuItem ExitMenu;
         private ToolStripMenuItem ExitApp;
         private ToolStripMenuItem FileFilterMenu;
-        private ToolStripComboBox ddlFilter3;
+        private ToolStripComboBox ddlMenuFilter;
         private ToolStrip toolBar;
         private ToolStripButton btnLoad;
         private ToolStripButton btnReload;
@@ -576,14 +576,14 @@ namespace SongViewer
             ddlFilter.SelectedIndex = 0;
             ddlFilter.SelectedIndexChanged += ddlFilter_SelectedIndexChanged;
 
-            ddlFilter3.SelectedIndexChanged -= ddlFilter3_SelectedIndexChanged;
-            ddlFilter3.Items.Clear();
-            ddlFilter3.Items.Add("Tab File");
-            ddlFilter3.Items.Add("Tabs Playlist");
-            ddlFilter3.Items.Add("Sheet Music");
-            ddlFilter3.Items.Add("Sheet Music Playlist");
-            ddlFilter3.SelectedIndex = 0;
-            ddlFilter3.SelectedIndexChanged += ddlFilter3_SelectedIndexChanged;
+            ddlMenuFilter.SelectedIndexChanged -= ddlMenuFilter_SelectedIndexChanged;
+            ddlMenuFilter.Items.Clear();
+            ddlMenuFilter.Items.Add("Tab File");
+            ddlMenuFilter.Items.Add("Tabs Playlist");
+            ddlMenuFilter.Items.Add("Sheet Music");
+            ddlMenuFilter.Items.Add("Sheet Music Playlist");
+            ddlMenuFilter.SelectedIndex = 0;
+            ddlMenuFilter.SelectedIndexChanged += ddlMenuFilter_SelectedIndexChanged;
 
             string[] logFiles = Directory.GetFiles(Utilities.logFolder, Utilities.logExtension).OrderByDescending(s => s).ToArray();
             ddlViewLogs.SelectedIndexChanged -= ddlViewLogs_SelectedIndexChanged;
@@ -619,7 +619,7 @@ namespace SongViewer
                 {
                     ddlFilter.SelectedIndex = 0;
                 }
-                ddlFilter3.SelectedItem = ddlFilter.SelectedItem;
+                ddlMenuFilter.SelectedItem = ddlFilter.SelectedItem;
 
                 float zoom = Utilities.Settings.PdfZoom;
                 if (zoom == 0.75f)
@@ -1581,7 +1581,7 @@ namespace SongViewer
             btnLoad.ToolTipText = "Load " + ddlFilter.Items[idx].ToString();
             LoadPlaylist.Text = btnLoad.ToolTipText;
             Utilities.Settings.FileFilter = ddlFilter.SelectedItem.ToString();
-            ddlFilter3.SelectedItem = ddlFilter.SelectedItem;
+            ddlMenuFilter.SelectedItem = ddlFilter.SelectedItem;
             Utilities.settingsChanged = true;
         }
 
@@ -1604,7 +1604,7 @@ namespace SongViewer
             Reload(0);
         }
 
-        private void LineNumbers_Click_1(object sender, EventArgs e)
+        private void LineNumbers_Click(object sender, EventArgs e)
         {
             pbNumbers_Work();
         }
@@ -1629,24 +1629,24 @@ namespace SongViewer
             buttonDayNight_Work();
         }
 
-        private void ddlFilter3_Work(int idx)
+        private void ddlMenuFilter_Work(int idx)
         {
-            ddlFilter3.SelectedIndex = idx;
+            ddlMenuFilter.SelectedIndex = idx;
             ddlFilter.SelectedIndex = idx;
             Utilities.filterIndex = idx;
-            Utilities.Settings.FileFilter = ddlFilter3.SelectedItem.ToString();
-            LoadPlaylist.Text = "Load " + ddlFilter3.Items[idx].ToString();
-            ddlFilter.SelectedIndex = ddlFilter3.SelectedIndex;
+            Utilities.Settings.FileFilter = ddlMenuFilter.SelectedItem.ToString();
+            LoadPlaylist.Text = "Load " + ddlMenuFilter.Items[idx].ToString();
+            ddlFilter.SelectedIndex = ddlMenuFilter.SelectedIndex;
             Utilities.settingsChanged = true;
         }
 
-        private void ddlFilter3_SelectedIndexChanged(object sender, EventArgs e)
+        private void ddlMenuFilter_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_loadingSettings)
             {
                 return;
             }
-            ddlFilter3_Work(ddlFilter3.SelectedIndex);
+            ddlMenuFilter_Work(ddlMenuFilter.SelectedIndex);
         }
 
         private void ExitApp_Click(object sender, EventArgs e)
@@ -1805,7 +1805,7 @@ namespace SongViewer
             mainMenu = new MenuStrip();
             FileMenu = new ToolStripMenuItem();
             FileFilterMenu = new ToolStripMenuItem();
-            ddlFilter3 = new ToolStripComboBox();
+            ddlMenuFilter = new ToolStripComboBox();
             LoadPlaylist = new ToolStripMenuItem();
             ReloadPlaylist = new ToolStripMenuItem();
             LineNumbers = new ToolStripMenuItem();
@@ -1950,26 +1950,26 @@ namespace SongViewer
             // 
             FileFilterMenu.BackColor = Color.SlateGray;
             FileFilterMenu.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            FileFilterMenu.DropDownItems.AddRange(new ToolStripItem[] { ddlFilter3 });
+            FileFilterMenu.DropDownItems.AddRange(new ToolStripItem[] { ddlMenuFilter });
             FileFilterMenu.ForeColor = Color.White;
             FileFilterMenu.Name = "FileFilterMenu";
             FileFilterMenu.Size = new Size(224, 24);
             FileFilterMenu.Text = "Filter";
             // 
-            // ddlFilter3
+            // ddlMenuFilter
             // 
-            ddlFilter3.BackColor = Color.SlateGray;
-            ddlFilter3.DropDownStyle = ComboBoxStyle.DropDownList;
-            ddlFilter3.FlatStyle = FlatStyle.Flat;
-            ddlFilter3.Font = new Font("Segoe UI", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            ddlFilter3.ForeColor = Color.White;
-            ddlFilter3.Margin = new Padding(0);
-            ddlFilter3.Name = "ddlFilter3";
-            ddlFilter3.Overflow = ToolStripItemOverflow.Never;
-            ddlFilter3.Size = new Size(150, 28);
-            ddlFilter3.SelectedIndexChanged += ddlFilter3_SelectedIndexChanged;
-            ddlFilter3.MouseLeave += ddl_Leave;
-            ddlFilter3.MouseHover += ddl_Hover;
+            ddlMenuFilter.BackColor = Color.SlateGray;
+            ddlMenuFilter.DropDownStyle = ComboBoxStyle.DropDownList;
+            ddlMenuFilter.FlatStyle = FlatStyle.Flat;
+            ddlMenuFilter.Font = new Font("Segoe UI", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            ddlMenuFilter.ForeColor = Color.White;
+            ddlMenuFilter.Margin = new Padding(0);
+            ddlMenuFilter.Name = "ddlMenuFilter";
+            ddlMenuFilter.Overflow = ToolStripItemOverflow.Never;
+            ddlMenuFilter.Size = new Size(150, 28);
+            ddlMenuFilter.SelectedIndexChanged += ddlMenuFilter_SelectedIndexChanged;
+            ddlMenuFilter.MouseLeave += ddl_Leave;
+            ddlMenuFilter.MouseHover += ddl_Hover;
             // 
             // LoadPlaylist
             // 
@@ -1996,7 +1996,7 @@ namespace SongViewer
             LineNumbers.Name = "LineNumbers";
             LineNumbers.Size = new Size(224, 24);
             LineNumbers.Text = "Toggle Line #s On/Off";
-            LineNumbers.Click += LineNumbers_Click_1;
+            LineNumbers.Click += LineNumbers_Click;
             // 
             // EditMenu
             // 
