@@ -558,7 +558,7 @@ namespace SongViewer
                     }
                 }
             }
-            catch (Exception ex) when (ex is WebException || ex is HttpRequestException)
+            catch (Exception ex) when (ex is WebException || ex is HttpRequestException || ex is OperationCanceledException)
             {
                 return false;
             }
