@@ -55,6 +55,11 @@ public class UpdateTests
         Assert.Equal("2.1.0.0", report.GetProperty("version").GetString());
         Assert.Equal("KEY12-34567", report.GetProperty("serial_number").GetString());
         Assert.True(Support.WaitFor(() => File.Exists(Path.Combine(install, "started.txt")), 30));
+
+        // With the program gone from its folder, the update installs it afresh.
+        File.Delete(Path.Combine(install, "MyApp.exe"));
+        Assert.Equal(0, RunUpdater());
+        Assert.True(File.Exists(Path.Combine(install, "MyApp.exe")));
     }
 
     [Fact]

@@ -459,6 +459,10 @@ private async Task<UpdaterInfo> GetUpdaterInfo()
 
             return false;
         }
+        catch (Exception ex) when (ex is FileNotFoundException || ex is DirectoryNotFoundException)
+        {
+            return false;
+        }
         catch
         {
             return true;
