@@ -120,6 +120,8 @@ public class UpdateTests
         using var server = new StandInServer(deploy);
         server.Start();
         Type updateStartup = typeof(MainForm).Assembly.GetType("SongViewer.UpdateStartup");
+        // The check's awaits go on on this thread, as on the program's UI thread.
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
         File.WriteAllText(Path.Combine(deploy, project, "version.json"),
             "{\"Project\":\"Runner\",\"Version\":\"0.0.0.1\",\"BaseUrl\":\"http://127.0.0.1:5080/deploy/" + project + "\"}");
@@ -129,5 +131,12 @@ public class UpdateTests
         Assert.False(Support.Await((Task<bool>)Support.Call(updateStartup, "CheckAndHandleUpdates")));
 
         Assert.False(File.Exists(Path.Combine(Utilities.appDataPath, "Runner-Update.exe")));
+
+        // A newer version whose downloaded updater cannot be started: the program goes on.
+        File.WriteAllText(Path.Combine(deploy, project, "version.json"),
+            "{\"Project\":\"Runner\",\"Version\":\"99.0.0.0\",\"BaseUrl\":\"http://127.0.0.1:5080/deploy/" + project + "\"}");
+        File.WriteAllText(Path.Combine(deploy, project, "Runner-Update.exe"), "not a program");
+        Directory.CreateDirectory(Utilities.appDataPath);
+        Assert.False(Support.Await((Task<bool>)Support.Call(updateStartup, "CheckAndHandleUpdates")));
     }
 }

@@ -104,13 +104,16 @@ namespace SongViewer
                     LogThis.Warn("Unable to retrieve license key. Version reporting will be unavailable.");
                 }
 
-                StartUpdate(updaterName, update.Project, licenseKey);
+                if (!StartUpdate(updaterName, update.Project, licenseKey))
+                {
+                    return false;
+                }
             }
 
             return true;
         }
 
-        private static void StartUpdate(string updaterName, string product, string licenseKey)
+        private static bool StartUpdate(string updaterName, string product, string licenseKey)
         {
             try
             {
@@ -119,7 +122,7 @@ namespace SongViewer
                 if (!File.Exists(updaterPath))
                 {
                     LogThis.Warn($"Updater not found: {updaterPath}");
-                    return;
+                    return false;
                 }
 
                 var ps = new ProcessStartInfo
@@ -134,10 +137,12 @@ namespace SongViewer
                           $"License key supplied: {!string.IsNullOrWhiteSpace(licenseKey)}");
 
                 Process.Start(ps);
+                return true;
             }
             catch (Exception ex)
             {
                 LogThis.Warn("Update failed to start:\n" + ex.Message);
+                return false;
             }
         }
 
