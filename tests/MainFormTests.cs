@@ -73,6 +73,15 @@ public class MainFormTests : MainFormFixture
         Load(Playlist("Gone.tabs", Path.Combine(songs, "Gone.txt"), Path.Combine(songs, "Lost.txt")));
         Assert.Equal("2 songs not found in playlist - check today's Log  Songs loaded: 0", Status);
         Assert.Equal("", Control<RichTextBox>("rtbLeft").Text);
+
+        // A playlist that another program holds open cannot be read, and the user is told.
+        string held = Playlist("Held.tabs", Song("Three", 3));
+        using (File.Open(held, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            Load(held);
+        }
+        Assert.Equal("Playlist could not be read - check today's Log", Status);
+        Assert.Equal(Color.Red, Control<ToolStripStatusLabel>("lblStatus").BackColor);
     }
 
     [Fact]
@@ -85,9 +94,11 @@ public class MainFormTests : MainFormFixture
         Assert.NotNull(Control<PictureBox>("pdfViewerRight").Image);
         Assert.Equal("Song 1 of 2    Page 1-2 of 3", Progress);
 
+        Image[] turned = { Control<PictureBox>("pdfViewerLeft").Image, Control<PictureBox>("pdfViewerRight").Image };
         Support.Call(form, "Button_Next");
         Assert.Equal("Song 1 of 2    Page 3-3 of 3", Progress);
         Assert.Null(Control<PictureBox>("pdfViewerRight").Image);
+        Assert.All(turned, image => Assert.Throws<ArgumentException>(() => image.Width));
         Support.Call(form, "Button_Next");
         Assert.Equal("Song 2 of 2    Page 1-2 of 2", Progress);
         Assert.False(Control<ToolStripButton>("btnNext").Enabled);
@@ -99,6 +110,11 @@ public class MainFormTests : MainFormFixture
         Load(Pdf("Solo", 2));
         Assert.Equal("Song 1 of 1    Page 1-2 of 2", Progress);
         Assert.False(Control<ToolStripButton>("btnPrev").Enabled);
+
+        File.WriteAllText(Path.Combine(songs, "Torn.pdf"), "not a PDF");
+        Load(Playlist("Torn.sheets", Pdf("Etude", 3), Path.Combine(songs, "Torn.pdf"), Pdf("Waltz", 2)));
+        Assert.Equal("A song could not be read - check today's Log  Songs loaded: 1", Status);
+        Assert.Equal("Song 1 of 1    Page 1-2 of 3", Progress);
 
         // Pages turned at once, while the pages after them are still being rendered ahead.
         Load(Pdf("Suite", 60));

@@ -861,7 +861,8 @@ namespace SongViewer
             try
             {
                 int leftWidth, rightWidth;
-                using (Graphics graphics = Graphics.FromImage(new Bitmap(1, 1)))
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
                     leftWidth = (int)graphics.MeasureString(s, rtbLeft.Font).Width;
                     rightWidth = (int)graphics.MeasureString(s, rtbRight.Font).Width;
@@ -1078,6 +1079,7 @@ namespace SongViewer
             catch (Exception ex)
             {
                 LogThis.Debug("An exception has occurred: " + ex.Message);
+                Display_Msg("Playlist could not be read - check today's Log", "Red");
             }
         }
 
@@ -1146,6 +1148,7 @@ namespace SongViewer
             catch (Exception ex)
             {
                 LogThis.Debug("An exception has occurred: " + ex.Message);
+                Display_Msg("A song could not be read - check today's Log  Songs loaded: " + Utilities.pdfSongData.Count.ToString(), "Red");
             }
         }
 
@@ -1213,6 +1216,8 @@ namespace SongViewer
             scale *= zoom;
             LogThis.Debug($"PDF display scale: {scale:F3} (Zoom={zoom:P0})");
 
+            pdfViewerLeft.Image?.Dispose();
+            pdfViewerRight.Image?.Dispose();
             pdfViewerLeft.Image = ScaleImage(leftImage, scale);
             if (rightImage != null)
             {
