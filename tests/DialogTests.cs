@@ -36,10 +36,11 @@ public class DialogTests : MainFormFixture
         Assert.Equal("Playlist created.", StatusOf(lists));
         Assert.Equal(2, Grid(lists).Rows.Count);
 
-        Support.AnswerFileDialog(one);
+        string three = Song("Three", 3);
+        Support.AnswerFileDialog("\"One.txt\" \"Three.txt\"");
         Support.Call(lists, "dgvSongsAdd_Work");
         Assert.Equal("Songs highlighted in White cannot be added again.", StatusOf(lists));
-        Assert.Equal(2, Grid(lists).Rows.Count);
+        Assert.Equal(3, Grid(lists).Rows.Count);
         Assert.True(Grid(lists).Rows[0].Selected);
 
         lists.Close();
@@ -49,18 +50,18 @@ public class DialogTests : MainFormFixture
         Support.AnswerFileDialog(null);
         Support.Call(lists, "dgvSongsSave_Work", "");
         Assert.Equal("Playlist was not saved.", StatusOf(lists));
-        Assert.Equal(2, Grid(lists).Rows.Count);
+        Assert.Equal(3, Grid(lists).Rows.Count);
 
         Support.AnswerFileDialog(Path.Combine(songs, "Evening"));
         Support.Get<ToolStripButton>(lists, "btnSave").PerformClick();
         Assert.Equal("Playlist Evening.tabs saved.", StatusOf(lists));
         string saved = Path.Combine(songs, "Evening.tabs");
-        Assert.Equal(new[] { one, two }, File.ReadAllLines(saved));
+        Assert.Equal(new[] { one, two, three }, File.ReadAllLines(saved));
         lists.Close();
         Assert.True(lists.IsDisposed);
 
         Load(saved);
-        Assert.Equal("Song 1 of 2    Page 1-1 of 1", Progress);
+        Assert.Equal("Song 1 of 3    Page 1-1 of 1", Progress);
     }
 
     [Fact]
@@ -71,6 +72,14 @@ public class DialogTests : MainFormFixture
         Directory.CreateDirectory(stick);
         string list = Playlist("stick/Morning.tabs", one, Path.Combine(songs, "Gone.txt"), two);
         MaintainPlayLists lists = OpenPlaylists();
+
+        using (File.Open(list, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            Support.AnswerFileDialog(list);
+            Support.Call(lists, "dgvSongsLoad_Work");
+        }
+        Assert.Equal("Playlist could not be read.", StatusOf(lists));
+        Assert.Equal(Color.Red, StatusColour(lists));
 
         Support.AnswerFileDialog(list);
         Support.Call(lists, "dgvSongsLoad_Work");
@@ -130,11 +139,20 @@ public class DialogTests : MainFormFixture
     public void Settings_apply_the_log_level_at_once_refuse_missing_folders_and_save_the_folders_the_load_dialog_opens()
     {
         Utilities.Settings.PdfFolder = songs;
+        Utilities.Settings.TabsFolder = songs;
         var settings = new SettingsForm(manager);
         settings.Show();
         Application.DoEvents();
         var level = Support.Get<ComboBox>(settings, "ddlDebugLevel");
         Assert.Equal("Debug", level.SelectedItem);
+        Assert.Equal(songs, Support.Get<TextBox>(settings, "tbSheetMusicFolder").Text);
+
+        // Browsing starts at the folder set: accepted at once, it stays.
+        Support.AnswerFileDialog("");
+        Support.Call(settings, "BtnBrowseTabsFolder_Click", settings, EventArgs.Empty);
+        Assert.Equal(songs, Support.Get<TextBox>(settings, "tbTabsFolder").Text);
+        Support.AnswerFileDialog("");
+        Support.Call(settings, "BtnBrowseSheetsFolder_Click", settings, EventArgs.Empty);
         Assert.Equal(songs, Support.Get<TextBox>(settings, "tbSheetMusicFolder").Text);
 
         level.SelectedItem = "Warn";
@@ -173,8 +191,11 @@ public class DialogTests : MainFormFixture
         try
         {
             var report = new ReportIssueForm(form);
+            bool shown = false;
+            report.Shown += (s, e) => shown = true;
             report.Show();
             Application.DoEvents();
+            Assert.True(shown);
             Assert.Equal("Trial User", Support.Get<Label>(report, "lblFullName").Text);
             Assert.Equal("N/A", Support.Get<Label>(report, "lblEmailAddress").Text);
             string build = Support.Get<Label>(report, "lblBuildNo").Text;

@@ -26,6 +26,7 @@ namespace SongViewer
 
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
             ChildFormSizing.SizeChildForm(this, ChildFormSizing.ChildFormType.ReportIssue);
             LogThis.Debug($"FORM AFTER SIZING: {GetType().Name}, " +
                 $"ClientSize={ClientSize.Width}x{ClientSize.Height}, " +
@@ -89,7 +90,7 @@ namespace SongViewer
         {
             attachmentPath = "";
             tbAttachment.Text = string.Empty;
-            OpenFileDialog openAttachment = new();
+            using OpenFileDialog openAttachment = new();
             openAttachment.Title = "Select an attachment";
             if (openAttachment.ShowDialog(this) == DialogResult.OK)
             {

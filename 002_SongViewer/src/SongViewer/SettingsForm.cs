@@ -160,7 +160,7 @@ namespace SongViewer
             folderBrowser.Description = "Select the Source folder";
 
             if (tbTabsFolder.Text != "")
-                folderBrowser.SelectedPath = Path.GetDirectoryName(tbTabsFolder.Text);
+                folderBrowser.SelectedPath = tbTabsFolder.Text;
 
             if (folderBrowser.ShowDialog(this) == DialogResult.OK)
             {
@@ -176,7 +176,7 @@ namespace SongViewer
             folderBrowser.Description = "Select the Source folder";
 
             if (tbSheetMusicFolder.Text != "")
-                folderBrowser.SelectedPath = Path.GetDirectoryName(tbSheetMusicFolder.Text);
+                folderBrowser.SelectedPath = tbSheetMusicFolder.Text;
 
             if (folderBrowser.ShowDialog(this) == DialogResult.OK)
             {

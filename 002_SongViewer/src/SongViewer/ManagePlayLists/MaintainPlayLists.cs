@@ -126,6 +126,7 @@ namespace SongViewer
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK) // Show the dialog.
                 {
+                    bool duplicateFound = false;
                     foreach (string filename in openFileDialog.FileNames)
                     {
                         // Don't add duplicate songs.
@@ -135,6 +136,7 @@ namespace SongViewer
                             if (row.Cells[0].Value.ToString() == filename)
                             {
                                 duplicateRow = true;
+                                duplicateFound = true;
                                 row.Selected = true;
                                 break;
                             }
@@ -146,7 +148,7 @@ namespace SongViewer
                             dirty = true;
                         }
                     }
-                    if (duplicateRow)
+                    if (duplicateFound)
                     {
                         Display_Msg("Songs highlighted in White cannot be added again.", "Red");
                     }
@@ -180,7 +182,7 @@ namespace SongViewer
             {
                 dgvSongs.Rows.Clear();
                 bool duplicateRow;
-                OpenFileDialog openFileDialog = new()
+                using OpenFileDialog openFileDialog = new()
                 {
                     Title = "Select one or more songs for this new Playlist",
                     Filter = "Word/Text Files (*.docx;*.txt)|*.docx;*.txt|PDF Files (*.pdf)|*.pdf",
@@ -437,7 +439,7 @@ namespace SongViewer
                 btnDelete.Enabled = true;
                 Match_Menu_Items();
                 lblPlaylistName.Text = "";
-                Display_Msg("No playlist selected.");
+                Display_Msg("Playlist could not be read.", "Red");
                 LogThis.Debug("An exception occurred: " + ex.Message);
                 return;
             }
